@@ -119,8 +119,7 @@ namespace DRAVERIX.RALMEVEL.RALMEVEL1000
         {
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new AppDataBinder();
-            AppData ad = (AppData)bf.Deserialize(s);
-            return ad;
+            return (AppData)bf.Deserialize(s);
         }
     }
 
